@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class camera : MonoBehaviour
+{
+    public Transform player;
+    public bool on = false; 
+    /// <summary>
+    /// LateUpdate runs after Update, so Camera.main lands on this frame's player position.
+    /// </summary>
+    void LateUpdate()
+    {
+        Vector3 pos = player.transform.position;
+        Camera.main.transform.position = pos;
+    }
+    void Update()
+    {
+
+        if (on)
+        {
+            transform.RotateAround(player.transform.position, Vector3.up, 5f);
+          
+        }
+
+
+    }
+    public void onnn()
+    {
+        on = true;
+    }
+}
