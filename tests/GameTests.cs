@@ -124,6 +124,8 @@ public class GameTests
         Click("lang", "onChangeLangClick");
         Assert.Equal(next, PlayerPrefs.GetString("lang"));
         Assert.Equal(next, LocalizationManager.GetInstance.language);
+        Engine.Frame();
+        Assert.Equal("logo_" + next, Find("logo").GetComponent<Image>().sprite.name);
     }
 
     [Fact]
