@@ -27,6 +27,8 @@ for (string line; !Engine.Quit && (line = Console.ReadLine()) != null;)
                 continue;
             }
             target.SendMessage(word[2]);
+            // The frame of the tap, and the next, in which a scene that the tap loaded starts.
+            Engine.Frame();
             Engine.Frame();
             break;
         default:

@@ -32,13 +32,6 @@ public class GameTests
         Engine.Run(2.1f);
     }
 
-    static void Level2()
-    {
-        Menu();
-        PlayerPrefs.SetInt("level", 2);
-        Click("start", "onStartGame");
-    }
-
     static void Click(string name, string method)
     {
         GameObject.Find(name).SendMessage(method);
@@ -188,7 +181,9 @@ public class GameTests
     [Fact]
     public void TheFirstPressStartsTheRunAndDraggingSteers()
     {
-        Level2();
+        Menu();
+        PlayerPrefs.SetInt("level", 2);
+        Click("start", "onStartGame");
         Assert.Equal(2, Constant.instance.state);
         Assert.Equal(new[] { "changeState(2)", "destroyBanner()", "openInsertOP(0)", "openInsertOP(1)" }, AndroidJavaObject.Calls.TakeLast(4));
         Engine.Frame();
