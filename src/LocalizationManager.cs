@@ -56,13 +56,13 @@ public class LocalizationManager {
 
         for (int i = 0; i < text_arry.Length; i++)
         {
-            if (text_arry[i]== null)
+            if (string.IsNullOrWhiteSpace(text_arry[i]))
             {
                 continue;
             }
 
-            // A line with fewer than three parts, such as a trailing blank line, throws here, and
-            // so does a duplicate key in Add.
+            // Blank lines, such as the one after a trailing newline, are skipped above; any other
+            // line with fewer than three parts throws here, and so does a duplicate key in Add.
             string[] temp = text_arry[i].Split('=');
             dic1.Add(temp[0], temp[1]);
             dic2.Add(temp[0], temp[2]);

@@ -39,6 +39,7 @@ public class jumping : MonoBehaviour
     }
     public void OnCollisionEnter(Collision collision)
     {
+        if (movement.isfinish) return;
         // Midblock and floor hits both count as a loss, handled the same way as deadfloor.
         if (collision.gameObject.tag == "midblock" || collision.gameObject.tag == "floor")
         {

@@ -80,9 +80,9 @@ public class movement : MonoBehaviour
         {
             // Untagging first keeps the same block from being collected twice.
             other.gameObject.tag = "Untagged";
+            var ss = transform.GetChild(transform.childCount - 1).transform.localPosition;
             other.gameObject.transform.parent = transform;
             
-            var ss = transform.GetChild(transform.childCount - 1).transform.position;
             other.gameObject.transform.localPosition = new Vector3(0f, ss.y + 0.25f, 0f);
             // uning then hands the block's own children to this transform.
             jump.jump();

@@ -100,6 +100,7 @@ public class GameTests
         Constant.Language = "en";
         Engine.Run(2.1f);
         Assert.Equal("Stack the blocks", Text("title"));
+        Assert.EndsWith("\n", Resources.Load<TextAsset>("lang").text);
         Assert.Equal("logo_en", Find("logo").GetComponent<Image>().sprite.name);
         Click("lang", "onChangeLangClick");
         Assert.Equal("zh", PlayerPrefs.GetString("lang"));
@@ -214,6 +215,7 @@ public class GameTests
         GameObject block = Find("block"), player = Find("player");
         string printed = Printed(() => Engine.Run(1, true));
         Assert.Equal(player.transform, block.transform.parent);
+        Assert.Equal(0.75f, block.transform.localPosition.y);
         Assert.Equal(player.transform, Find("cube").transform.parent);
         Assert.Equal(3.5f, Find("char").transform.localPosition.y);
         Assert.Contains("sound blop plays", printed);
