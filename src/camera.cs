@@ -9,15 +9,14 @@ public class camera : MonoBehaviour
     /// </summary>
     void LateUpdate()
     {
-        Vector3 pos = player.transform.position;
-        Camera.main.transform.position = pos;
+        Camera.main.transform.position = player.position;
     }
     void Update()
     {
 
         if (on)
         {
-            transform.RotateAround(player.transform.position, Vector3.up, 5f);
+            transform.RotateAround(player.position, Vector3.up, 5f);
           
         }
 

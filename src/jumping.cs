@@ -9,8 +9,8 @@ using UnityEngine.SceneManagement;
 public class jumping : MonoBehaviour
 {
     public static jumping Instance;
-    movement moveing;
-    Animator a1;
+    movement playerMovement;
+    Animator animator;
     public GameObject levelpassed;
     public GameObject levelfailed;
     SplineFollower cameraspline;
@@ -31,8 +31,8 @@ public class jumping : MonoBehaviour
         levelpassed = GameObject.Find("win panel");
         levelfailed.SetActive(false);
         levelpassed.SetActive(false);
-        a1 = GetComponent<Animator>();
-        moveing = GameObject.Find("player").GetComponent<movement>();
+        animator = GetComponent<Animator>();
+        playerMovement = GameObject.Find("player").GetComponent<movement>();
         cameraspline = GameObject.Find("camspline").GetComponent<SplineFollower>();
         // The camera follower stays off until the first press in movement enables it.
         cameraspline.enabled = false;
@@ -43,11 +43,11 @@ public class jumping : MonoBehaviour
         // Midblock and floor hits both count as a loss, handled the same way as deadfloor.
         if (collision.gameObject.tag == "midblock" || collision.gameObject.tag == "floor")
         {
-            moveing.stopmoveing();
-            a1.SetTrigger("died");
+            playerMovement.stopmoveing();
+            animator.SetTrigger("died");
             levelfailed.SetActive(true);
             cameraspline.enabled = false;
-            moveing.stopmoveing();
+            playerMovement.stopmoveing();
             Debug.Log("died!1");
             Constant.instance.changeState(3);
             Constant.instance.openInsertOP(5);
@@ -57,7 +57,7 @@ public class jumping : MonoBehaviour
         if (collision.gameObject.tag == "goalfloor")
         {
             levelpassed.SetActive(true);
-            a1.SetTrigger("won");
+            animator.SetTrigger("won");
             
             // Saves the next build index as the level to load later.
             PlayerPrefs.SetInt("level", SceneManager.GetActiveScene().buildIndex+1);
@@ -71,13 +71,13 @@ public class jumping : MonoBehaviour
         if (collision.gameObject.tag == "deadfloor")
         {
             
-            moveing.stopmoveing();
-            a1.SetTrigger("died");
+            playerMovement.stopmoveing();
+            animator.SetTrigger("died");
             levelfailed.SetActive(true);
             
             cameraspline.enabled = false;
             
-            moveing.stopmoveing();
+            playerMovement.stopmoveing();
             Debug.Log("died!2");
 
             movement.isfinish = true;
@@ -92,7 +92,7 @@ public class jumping : MonoBehaviour
     public void Vectory()
     {
         levelpassed.SetActive(true);
-        a1.SetTrigger("won");
+        animator.SetTrigger("won");
 
         PlayerPrefs.SetInt("level", SceneManager.GetActiveScene().buildIndex+1);
         
@@ -102,7 +102,7 @@ public class jumping : MonoBehaviour
     }
     public void jump()
     {
-        a1.SetTrigger("jump");
+        animator.SetTrigger("jump");
         // Raises the character 3 units so the block just added fits beneath it.
         transform.position = new Vector3(transform.position.x, transform.position.y + 3, transform.position.z);
     }

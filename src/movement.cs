@@ -8,14 +8,14 @@ using Dreamteck.Splines;
 public class movement : MonoBehaviour
 {
     public static movement Instance;
-    SplineFollower s1;
+    SplineFollower follower;
     SplineFollower cameraspline;
     float mousex;
     public GameObject block;
     
     float level;
     jumping jump;
-    bool a;
+    bool waitingForPress;
     public static bool isfinish;
     public GameObject pop;
     Vector3 direction;
@@ -31,23 +31,23 @@ public class movement : MonoBehaviour
         jump = GameObject.Find("char").GetComponent<jumping>();
         cameraspline = GameObject.Find("camspline").GetComponent<SplineFollower>();
         cameraspline.enabled = false;
-        s1 = GetComponent<SplineFollower>();
-        s1.enabled = false;
+        follower = GetComponent<SplineFollower>();
+        follower.enabled = false;
         jump = GameObject.Find("char").GetComponent<jumping>();
-        // a gates the one-time start. isfinish stays true until the first press.
-        a = true;
+        // waitingForPress gates the one-time start. isfinish stays true until the first press.
+        waitingForPress = true;
         isfinish = true;
         mousex = 0;
         pop.SetActive(false);
     }
     void Update()
     {
-        if (Input.GetMouseButton(0) && a)
+        if (Input.GetMouseButton(0) && waitingForPress)
         {
             cameraspline.enabled = true;
             
-            s1.enabled = true;
-            a = false;
+            follower.enabled = true;
+            waitingForPress = false;
             isfinish = false;
             Debug.Log("gamestart");
         }
@@ -71,7 +71,7 @@ public class movement : MonoBehaviour
             direction += new Vector3(mousex, 0, 0);
             direction = new Vector3(Mathf.Clamp(direction.x, -1.35f, 1.35f), 0, 0);
 
-            s1.motion.offset = direction;
+            follower.motion.offset = direction;
         }
     }
     public void OnTriggerEnter(Collider other)
@@ -80,10 +80,10 @@ public class movement : MonoBehaviour
         {
             // Untagging first keeps the same block from being collected twice.
             other.gameObject.tag = "Untagged";
-            var ss = transform.GetChild(transform.childCount - 1).transform.localPosition;
+            var top = transform.GetChild(transform.childCount - 1).localPosition;
             other.gameObject.transform.parent = transform;
             
-            other.gameObject.transform.localPosition = new Vector3(0f, ss.y + 0.25f, 0f);
+            other.gameObject.transform.localPosition = new Vector3(0f, top.y + 0.25f, 0f);
             // uning then hands the block's own children to this transform.
             jump.jump();
             other.gameObject.GetComponent<stopblock>().uning();
@@ -101,7 +101,7 @@ public class movement : MonoBehaviour
     /// </summary>
     public void stopmoveing()
     {
-        s1.enabled = false;
+        follower.enabled = false;
     }
 
 }

@@ -3,19 +3,19 @@ using UnityEngine.UI;
 
 public class slid : MonoBehaviour
 {
-    Slider s2;
-    public GameObject a;
-    public GameObject b;
+    Slider slider;
+    public GameObject player;
+    public GameObject goal;
     void Start()
     {
-        a = GameObject.Find("player");
-        b = GameObject.Find("goal");
+        player = GameObject.Find("player");
+        goal = GameObject.Find("goal");
 
         // The maximum is the starting player-to-goal distance, so the bar drains as the player
         // nears.
-        float dis = Vector3.Distance(a.transform.position, b.transform.position);
-        s2 = GetComponent<Slider>();
-        s2.maxValue = dis;
+        float dis = Vector3.Distance(player.transform.position, goal.transform.position);
+        slider = GetComponent<Slider>();
+        slider.maxValue = dis;
         
 
     }
@@ -25,8 +25,8 @@ public class slid : MonoBehaviour
     void Update()
     {
         // Both found objects must still exist, or this throws each frame.
-        float dis = Vector3.Distance(a.transform.position, b.transform.position);
-        s2.value = dis;
+        float dis = Vector3.Distance(player.transform.position, goal.transform.position);
+        slider.value = dis;
     }
    
 }

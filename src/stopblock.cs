@@ -29,9 +29,9 @@ public class stopblock : MonoBehaviour
     {
         // The count is cached and child 0 is taken each pass, because every reparent shrinks the
         // child list.
-        int a = transform.childCount;
-        for (int i = 0; i < a; ++i) { 
-            transform.GetChild(0).transform.parent = transform.parent;
+        int count = transform.childCount;
+        for (int i = 0; i < count; ++i) { 
+            transform.GetChild(0).parent = transform.parent;
         }
     }
 }
