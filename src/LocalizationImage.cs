@@ -5,16 +5,16 @@ using UnityEngine.UI;
 /// Swaps between the zh and en sprites whenever the manager's language changes.
 /// </summary>
 public class LocalizationImage : MonoBehaviour {
-	public string key = "";
+	public string language = "";
 	public Sprite zh;
 	public Sprite en;
 	// Use this for initialization
 	void Start () {
-		key = LocalizationManager.GetInstance.language;
-		if (key == "zh") {
+		language = LocalizationManager.GetInstance.language;
+		if (language == "zh") {
 			this.GetComponent<Image>().sprite = zh;
 		}
-		if (key == "en") {
+		if (language == "en") {
 			this.GetComponent<Image>().sprite = en;
 		}
 	}
@@ -23,14 +23,14 @@ public class LocalizationImage : MonoBehaviour {
 	void Update () {
 		// Polls each frame and only touches the Image when the language has changed since the last
 		// check.
-		if (key == LocalizationManager.GetInstance.language)
+		if (language == LocalizationManager.GetInstance.language)
 			return;
-		key = LocalizationManager.GetInstance.language;
-        if (key == "zh")
+		language = LocalizationManager.GetInstance.language;
+        if (language == "zh")
         {
             this.GetComponent<Image>().sprite = zh;
         }
-        if (key == "en")
+        if (language == "en")
         {
             this.GetComponent<Image>().sprite = en;
         }

@@ -9,8 +9,8 @@ public class LocalizationManager {
 
 	public string language = "zh";
 
-	private Dictionary<string, string> dic1 = new Dictionary<string, string>();
-	private Dictionary<string, string> dic2 = new Dictionary<string, string>();
+	private Dictionary<string, string> zhTexts = new Dictionary<string, string>();
+	private Dictionary<string, string> enTexts = new Dictionary<string, string>();
 
     private static LocalizationManager _instance;
 
@@ -25,21 +25,21 @@ public class LocalizationManager {
 
 				// On first run the language follows Constant.Language when it is "en"; any other
 				// value stores "zh".
-				if (!PlayerPrefs.HasKey(mytextlang))
+				if (!PlayerPrefs.HasKey(langKey))
 				{
 					if(Constant.Language == enEnglish)
 					{
-						PlayerPrefs.SetString(mytextlang, enEnglish);
+						PlayerPrefs.SetString(langKey, enEnglish);
 					}
 					else
 					{
-						PlayerPrefs.SetString(mytextlang, zhChinese);
+						PlayerPrefs.SetString(langKey, zhChinese);
 					}
 					
 
 				}
 					
-				_instance.setLang(PlayerPrefs.GetString(mytextlang));
+				_instance.setLang(PlayerPrefs.GetString(langKey));
 			}
 				
 
@@ -51,21 +51,21 @@ public class LocalizationManager {
     {
         // The text asset is loaded by the same name as the preference key; each line must read
         // key=zhText=enText.
-        string textAsset = Resources.Load<TextAsset>(mytextlang).text;        
-        string[] text_arry = textAsset.Split('\n');
+        string text = Resources.Load<TextAsset>(langKey).text;        
+        string[] lines = text.Split('\n');
 
-        for (int i = 0; i < text_arry.Length; i++)
+        for (int i = 0; i < lines.Length; i++)
         {
-            if (string.IsNullOrWhiteSpace(text_arry[i]))
+            if (string.IsNullOrWhiteSpace(lines[i]))
             {
                 continue;
             }
 
             // Blank lines, such as the one after a trailing newline, are skipped above; any other
             // line with fewer than three parts throws here, and so does a duplicate key in Add.
-            string[] temp = text_arry[i].Split('=');
-            dic1.Add(temp[0], temp[1]);
-            dic2.Add(temp[0], temp[2]);
+            string[] parts = lines[i].Split('=');
+            zhTexts.Add(parts[0], parts[1]);
+            enTexts.Add(parts[0], parts[2]);
         }
 
  
@@ -79,20 +79,20 @@ public class LocalizationManager {
 	{
 		if(language == zhChinese)
 		{
-			if(!dic1.ContainsKey(key))
+			if(!zhTexts.ContainsKey(key))
 				return null;
 			
 			string value = null;
-			dic1.TryGetValue(key, out value);
+			zhTexts.TryGetValue(key, out value);
 			return value;
 		}
 		else
 		{
-			if(!dic2.ContainsKey(key))
+			if(!enTexts.ContainsKey(key))
 				return null;
 			
 			string value = null;
-			dic2.TryGetValue(key, out value);
+			enTexts.TryGetValue(key, out value);
 			return value;
 		}
 	}
@@ -101,15 +101,15 @@ public class LocalizationManager {
 	private const string zhChinese = "zh";
 	private const string enEnglish = "en";
 
-	private const string mytextlang = "lang";
+	private const string langKey = "lang";
 
 	/// <summary>
 	/// Also writes the preference, so the choice survives a restart.
 	/// </summary>
-	public void setLang(string lan)
+	public void setLang(string lang)
 	{
-		language = lan;
+		language = lang;
 
-		PlayerPrefs.SetString(mytextlang, lan);
+		PlayerPrefs.SetString(langKey, lang);
 	}
 }

@@ -14,9 +14,7 @@ public class MyShow : MonoBehaviour
         // Hidden by default, so every early return and any unknown tag leaves the object off.
         gameObject.SetActive(false);
 
-        string curqudaoStr = curqudao;
-
-        switch (curqudaoStr)
+        switch (curqudao)
         {
             case "bg":
                 {

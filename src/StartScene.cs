@@ -11,12 +11,12 @@ public class StartScene : MonoBehaviour {
     static void Initialize()
     {
 
-        string curSaveName = "levelloader";
-        if (SceneManager.GetActiveScene().name.Equals(curSaveName))
+        string loaderScene = "levelloader";
+        if (SceneManager.GetActiveScene().name.Equals(loaderScene))
         {
             return;
         }
 
-        SceneManager.LoadScene(curSaveName);
+        SceneManager.LoadScene(loaderScene);
     }
 }
