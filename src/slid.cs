@@ -13,9 +13,9 @@ public class slid : MonoBehaviour
 
         // The maximum is the starting player-to-goal distance, so the bar drains as the player
         // nears.
-        float dis = Vector3.Distance(player.transform.position, goal.transform.position);
+        float distance = Vector3.Distance(player.transform.position, goal.transform.position);
         slider = GetComponent<Slider>();
-        slider.maxValue = dis;
+        slider.maxValue = distance;
         
 
     }
@@ -25,8 +25,8 @@ public class slid : MonoBehaviour
     void Update()
     {
         // Both found objects must still exist, or this throws each frame.
-        float dis = Vector3.Distance(player.transform.position, goal.transform.position);
-        slider.value = dis;
+        float distance = Vector3.Distance(player.transform.position, goal.transform.position);
+        slider.value = distance;
     }
    
 }

@@ -1,5 +1,5 @@
-// A short test for each job of ../shared/JOBS.md, through the scenes of example/ on the stand-ins in stubs/, played as a
-// player would; then the rules those jobs rest on. The engine is static, so the tests run one at a time.
+// A short test for each thing the game does, through the scenes of example/ on the stand-ins in stubs/, played as a
+// player would; then the rules those rest on. The engine is static, so the tests run one at a time.
 using System;
 using System.IO;
 using System.Linq;
